@@ -215,6 +215,7 @@ namespace WindowsFormsApp1
                     // already in progress.
                     thrRecv.Abort();
                     udpcRecv.Close();
+                    thrRecv.Join();
                     IsUdpRecvStart = false;
                     statusTextBox.Text += "==>监听关闭\n";
                 }
