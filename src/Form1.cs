@@ -229,8 +229,8 @@ namespace WindowsFormsApp1
                         localIpep = new IPEndPoint(IPAddress.Parse("127.0.0.1"), (int.Parse(server_port_textBox.Text)));//服务器端口
                         udpcRecv = new UdpClient(localIpep);
                         thrRecv = new Thread(new ParameterizedThreadStart(ReceiveMessage));
-                        thrRecv.Start();
                         IsUdpRecvStart = true;
+                        thrRecv.Start();
                         statusTextBox.Text += "==>监听成功\n";
                     }
                 }
