@@ -44,6 +44,17 @@ public class Form1Tests
         return form;
     }
 
+    // Starts the listener on a free loopback port and points the sender at it.
+    static int Listen(Form form)
+    {
+        int port = FreePort();
+        Find<TextBox>(form, "server_port_textBox").Text = port.ToString();
+        Find<TextBox>(form, "client_ip_textBox").Text = "127.0.0.1";
+        Find<TextBox>(form, "client_port_textBox").Text = port.ToString();
+        Click(form, "server_button");
+        return port;
+    }
+
     [Fact]
     public void Start_builds_eight_tabs_of_thirty_two_channels()
     {
@@ -94,10 +105,8 @@ public class Form1Tests
     {
         using (var form = Open())
         {
-            int port = FreePort();
             var status = Find<RichTextBox>(form, "statusTextBox");
-            Find<TextBox>(form, "server_port_textBox").Text = port.ToString();
-            Click(form, "server_button");
+            int port = Listen(form);
             try
             {
                 Assert.Contains("==>监听成功", status.Text);
@@ -106,8 +115,6 @@ public class Form1Tests
                 Find<CheckBox>(form, "checbox_69").Checked = true;
                 Find<TextBox>(form, "sendtext_69").Text = "通道";
                 Find<TextBox>(form, "sendtext_1").Text = "unticked";
-                Find<TextBox>(form, "client_ip_textBox").Text = "127.0.0.1";
-                Find<TextBox>(form, "client_port_textBox").Text = port.ToString();
                 Click(form, "send_button");
 
                 var recv69 = Find<TextBox>(form, "recvtext_69");
@@ -138,17 +145,13 @@ public class Form1Tests
             Click(form, "send_button");
             Assert.Contains("!!=> 请输入目标IP与端口号。", status.Text);
 
-            int port = FreePort();
-            Find<TextBox>(form, "server_port_textBox").Text = port.ToString();
-            Click(form, "server_button");
+            int port = Listen(form);
             try
             {
                 Find<CheckBox>(form, "checbox_0").Checked = true;
                 Find<TextBox>(form, "sendtext_0").Text = "ok";
                 Find<CheckBox>(form, "checbox_5").Checked = true;
                 Find<TextBox>(form, "sendtext_5").Text = "一二三四五六七八九十一";
-                Find<TextBox>(form, "client_ip_textBox").Text = "127.0.0.1";
-                Find<TextBox>(form, "client_port_textBox").Text = port.ToString();
                 Click(form, "send_button");
                 Assert.Contains("!!==> 第5通道发送的数据超过了33 Byte！", status.Text);
                 Assert.True(WaitFor(() => Find<TextBox>(form, "recvtext_0").Text.TrimEnd('\0') == "ok"), status.Text);
