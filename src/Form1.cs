@@ -281,13 +281,13 @@ namespace WindowsFormsApp1
                     // by 32 data bytes per channel.
                     byte[] bArrMsgRecv = new byte[8448];
                     // Receive returns a new array sized to the datagram, replacing the one
-                    // allocated above.
+                    // allocated above; a shorter one is padded back to 8448 with zeros.
                     bArrMsgRecv = udpcRecv.Receive(ref localIpep);
+                    Array.Resize(ref bArrMsgRecv, Math.Max(bArrMsgRecv.Length, 8448));
                     for (int i = 0; i < 256; i++)
                     {
-                        // Channel i starts at offset i*33. If the datagram is shorter than that,
-                        // Skip yields nothing and indexing b_chunks[0] throws; the catch then ends
-                        // the thread.
+                        // Channel i starts at offset i*33; channels past the end of a short
+                        // datagram read as flag 0.
                         var chunks = bArrMsgRecv.Skip(i * 33).Take(33);
                         byte[] b_chunks = chunks.ToArray();
                         if (b_chunks[0] > 0)//校验位

@@ -157,9 +157,18 @@ public class Form1Tests
                 Assert.True(WaitFor(() => Find<TextBox>(form, "recvtext_0").Text.TrimEnd('\0') == "ok"), status.Text);
                 Assert.Equal("", Find<TextBox>(form, "recvtext_5").Text);
 
+                // A datagram shorter than 8448 bytes is read as far as it goes, and the
+                // listener keeps receiving after it.
+                var recv0 = Find<TextBox>(form, "recvtext_0");
+                byte[] shortPacket = new byte[10];
+                shortPacket[0] = 1;
+                Encoding.ASCII.GetBytes("short").CopyTo(shortPacket, 1);
                 using (var sender = new UdpClient())
-                    sender.Send(new byte[10], 10, new IPEndPoint(IPAddress.Loopback, port));
-                Assert.True(WaitFor(() => status.Text.Contains("==>错误：")), status.Text);
+                    sender.Send(shortPacket, shortPacket.Length, new IPEndPoint(IPAddress.Loopback, port));
+                Assert.True(WaitFor(() => recv0.Text.TrimEnd('\0') == "short"), status.Text);
+                Click(form, "send_button");
+                Assert.True(WaitFor(() => recv0.Text.TrimEnd('\0') == "ok"), status.Text);
+                Assert.DoesNotContain("==>错误：", status.Text);
             }
             finally
             {
