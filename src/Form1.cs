@@ -225,9 +225,17 @@ namespace WindowsFormsApp1
                     {
 
                         // Binds only to loopback, so only datagrams sent from this machine reach
-                        // the listener. int.Parse throws on text that is not a number.
-                        localIpep = new IPEndPoint(IPAddress.Parse("127.0.0.1"), (int.Parse(server_port_textBox.Text)));//服务器端口
-                        udpcRecv = new UdpClient(localIpep);
+                        // the listener. A port that is not a number or is in use is reported.
+                        try
+                        {
+                            localIpep = new IPEndPoint(IPAddress.Parse("127.0.0.1"), (int.Parse(server_port_textBox.Text)));//服务器端口
+                            udpcRecv = new UdpClient(localIpep);
+                        }
+                        catch (Exception)
+                        {
+                            statusTextBox.Text += "您忘记输入端口号或者端口号被占用，请输入或更换端口号。\n";
+                            return;
+                        }
                         thrRecv = new Thread(new ParameterizedThreadStart(ReceiveMessage));
                         IsUdpRecvStart = true;
                         thrRecv.Start();
@@ -327,7 +335,17 @@ namespace WindowsFormsApp1
                 // is too long, go out with flag 0.
                 byte[] sendData = new byte[8448];
                 Socket Sender = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-                EndPoint RemotePoint = new IPEndPoint(IPAddress.Parse(client_ip_textBox.Text), int.Parse(client_port_textBox.Text));
+                EndPoint RemotePoint;
+                try
+                {
+                    RemotePoint = new IPEndPoint(IPAddress.Parse(client_ip_textBox.Text), int.Parse(client_port_textBox.Text));
+                }
+                catch (Exception)
+                {
+                    Sender.Close();
+                    statusTextBox.Text += "!!=> 请输入目标IP与端口号。\n";
+                    return;
+                }
                 for (int i = 0; i < 256; i++)
                 {
 

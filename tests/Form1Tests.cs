@@ -145,6 +145,17 @@ public class Form1Tests
             Click(form, "send_button");
             Assert.Contains("!!=> 请输入目标IP与端口号。", status.Text);
 
+            Find<TextBox>(form, "client_ip_textBox").Text = "127.0.0.x";
+            Find<TextBox>(form, "client_port_textBox").Text = "1";
+            status.Text = "";
+            Click(form, "send_button");
+            Assert.Equal("!!=> 请输入目标IP与端口号。\n", status.Text);
+
+            Find<TextBox>(form, "server_port_textBox").Text = "abc";
+            status.Text = "";
+            Click(form, "server_button");
+            Assert.Equal("您忘记输入端口号或者端口号被占用，请输入或更换端口号。\n", status.Text);
+
             int port = Listen(form);
             try
             {
