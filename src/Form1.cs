@@ -140,8 +140,7 @@ namespace WindowsFormsApp1
                     this.lenlablel[count_j].Name = "lenlablel_" + count_j.ToString();
                     this.lenlablel[count_j].Width = 110;
                     // The send handler replaces this text with the sent byte count, and the
-                    // receiver appends "/nByte" to it, so the value grows with each packet
-                    // received.
+                    // receiver sets what follows the first "/" to the received byte count.
                     this.lenlablel[count_j].Text = "0/0";//0个字节 /0路
                     this.lenlablel[count_j].Font = new System.Drawing.Font("隶书", 10F, System.Drawing.FontStyle.Bold);
                     tableLayoutPanel[i].Controls.Add(this.lenlablel[count_j], 3, j + 1);
@@ -307,7 +306,7 @@ namespace WindowsFormsApp1
 
                             //对接收长度动态统计
                             int byte_len = byte_Num(b_chunks.Skip(1).Take(32).ToArray());
-                            lenlablel[i].Text += "/" + byte_len.ToString() + "Byte";
+                            lenlablel[i].Text = lenlablel[i].Text.Split('/')[0] + "/" + byte_len.ToString() + "Byte";
                         }
                     }
                 }
@@ -378,6 +377,7 @@ namespace WindowsFormsApp1
                 }
                 // Always sends the full 8448 bytes, even when no channel is ticked.
                 Sender.SendTo(sendData, RemotePoint);
+                Sender.Close();
             }
         }
         /// <summary>
