@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 
 
 /// <summary>
-/// Declares a packed 1+1+33 layout (2-byte id, 2-byte len, 33-byte Data); Pack = 1 keeps the fields
+/// Declares a packed 2+2+33 layout (2-byte id, 2-byte len, 33-byte Data); Pack = 1 keeps the fields
 /// with no padding, so Marshal.SizeOf gives 37.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -68,8 +68,7 @@ namespace WindowsFormsApp1
                 this.tableLayoutPanel[i].Name = "table_" + i.ToString();
                 this.tableLayoutPanel[i].Location = new System.Drawing.Point(0, 0);
                 this.tableLayoutPanel[i].Size = new System.Drawing.Size(1270, 867);
-                // One header row plus 16 data rows; each row gets a 5.8% height style, 17 styles
-                // in all.
+                // One header row plus 16 data rows; each style added below is a 5.8% height.
                 this.tableLayoutPanel[i].RowCount = 17;
                 this.tableLayoutPanel[i].RowStyles.Clear();
                 for (int j = 0; j < 8; j++)
