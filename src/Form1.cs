@@ -226,7 +226,7 @@ namespace WindowsFormsApp1
                         // the listener. A port that is not a number or is in use is reported.
                         try
                         {
-                            localIpep = new IPEndPoint(IPAddress.Parse("127.0.0.1"), (int.Parse(server_port_textBox.Text)));//服务器端口
+                            localIpep = new IPEndPoint(IPAddress.Parse("127.0.0.1"), int.Parse(server_port_textBox.Text));//服务器端口
                             udpcRecv = new UdpClient(localIpep);
                         }
                         catch (Exception)
@@ -246,15 +246,13 @@ namespace WindowsFormsApp1
         public string GetLocalIp()
         {
             //获取服务器ip地址
-            string strHostname = "";
             string IP = string.Empty;
             IPHostEntry ipEntry = Dns.GetHostEntry(Dns.GetHostName());
             foreach (IPAddress ipAddr in ipEntry.AddressList)
             {
-                if (ipAddr.AddressFamily.ToString() == "InterNetwork")
+                if (ipAddr.AddressFamily == AddressFamily.InterNetwork)
                 {
-                    strHostname = ipAddr.ToString();
-                    IP = strHostname;
+                    IP = ipAddr.ToString();
                 }
             }
             return IP;
@@ -284,18 +282,15 @@ namespace WindowsFormsApp1
                 try
                 {
                     // The fixed packet is 256 channels × 33 bytes = 8448: one flag byte followed
-                    // by 32 data bytes per channel.
-                    byte[] bArrMsgRecv = new byte[8448];
-                    // Receive returns a new array sized to the datagram, replacing the one
-                    // allocated above; a shorter one is padded back to 8448 with zeros.
-                    bArrMsgRecv = udpcRecv.Receive(ref localIpep);
+                    // by 32 data bytes per channel. Receive returns an array sized to the
+                    // datagram; a shorter one is padded to 8448 with zeros.
+                    byte[] bArrMsgRecv = udpcRecv.Receive(ref localIpep);
                     Array.Resize(ref bArrMsgRecv, Math.Max(bArrMsgRecv.Length, 8448));
                     for (int i = 0; i < 256; i++)
                     {
                         // Channel i starts at offset i*33; channels past the end of a short
                         // datagram read as flag 0.
-                        var chunks = bArrMsgRecv.Skip(i * 33).Take(33);
-                        byte[] b_chunks = chunks.ToArray();
+                        byte[] b_chunks = bArrMsgRecv.Skip(i * 33).Take(33).ToArray();
                         if (b_chunks[0] > 0)//校验位
                         {
                             // Decodes all 32 bytes, including the trailing zero padding, so the
@@ -362,10 +357,10 @@ namespace WindowsFormsApp1
                             sendData[i * 33] = 1;
                             byte[] s = System.Text.Encoding.UTF8.GetBytes(sendtext[i].Text);
 
-                            // The length is at most 32 here, so the byte cast does not change it,
-                            // and the copy ends inside the channel's 32-byte slot.
-                            System.Buffer.BlockCopy(s, 0, sendData, 1 + i * 33, (byte)System.Text.Encoding.UTF8.GetBytes(sendtext[i].Text).Length);
-                            lenlablel[i].Text = System.Text.Encoding.UTF8.GetBytes(sendtext[i].Text).Length.ToString() + "Byte";
+                            // The length is at most 32 here, so the copy ends inside the channel's
+                            // 32-byte slot.
+                            System.Buffer.BlockCopy(s, 0, sendData, 1 + i * 33, s.Length);
+                            lenlablel[i].Text = s.Length.ToString() + "Byte";
                         }
                         else
                         {
