@@ -262,17 +262,17 @@ namespace WindowsFormsApp1
         /// Counts the non-zero bytes in the first 32 entries, not the position of the last one;
         /// e.g. {0x41,0,0x42,0...} gives 2. A shorter array throws.
         /// </summary>
-        private int byte_Num(byte[] bit)
+        private int byte_Num(byte[] bytes)
         {
-            int pos = 0;
+            int num = 0;
             for (int i = 0; i < 32; i++)
             {
-                if (bit[i] != 0)
+                if (bytes[i] != 0)
                 {
-                    pos += 1;
+                    num += 1;
                 }
             }
-            return pos;
+            return num;
         }
 
         private void ReceiveMessage(object obj)
@@ -295,8 +295,8 @@ namespace WindowsFormsApp1
                         {
                             // Decodes all 32 bytes, including the trailing zero padding, so the
                             // text may end in NUL characters.
-                            string hexStr = Encoding.UTF8.GetString(b_chunks.Skip(1).Take(32).ToArray());
-                            recvtext[i].Text = hexStr;
+                            string recvStr = Encoding.UTF8.GetString(b_chunks.Skip(1).Take(32).ToArray());
+                            recvtext[i].Text = recvStr;
 
                             //对接收长度动态统计
                             int byte_len = byte_Num(b_chunks.Skip(1).Take(32).ToArray());
